@@ -28,7 +28,7 @@ namespace Autodesk.SteelConnectionsDB
 
         public static void MapMaterialsToAS(Document doc, string fileName, bool overwrite)
         {
-            // Mapping materials is the CAD systems' own work, and the stand-in model has none.
+            // Mapping materials is the CAD system's own work, and the stand-in model has none.
         }
     }
 
