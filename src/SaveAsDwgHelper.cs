@@ -69,13 +69,16 @@ namespace Autodesk.SteelConnectionsUI
                                 }
                                 catch (Exception ex)
                                 {
-                                    // A failed overwrite is only asserted; execution still goes on
-                                    // to material mapping with the chosen name.
+                                    // A failed overwrite is shown to the user, and no materials are
+                                    // mapped onto the file that was not saved.
                                     SCAssert.Assert(false, "Failed to overwrite existing file: " + ex.Message);
+                                    MessageBox.Show("Failed to overwrite existing file: " + ex.Message);
+                                    FileNameToSaveAs = null;
                                 }
                             }
 
-                            SteelModelManager.MapMaterialsToAS(doc, FileNameToSaveAs, true);
+                            if (null != FileNameToSaveAs)
+                                SteelModelManager.MapMaterialsToAS(doc, FileNameToSaveAs, true);
                         }
                     }
                     else
