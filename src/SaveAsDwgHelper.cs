@@ -109,9 +109,7 @@ namespace Autodesk.SteelConnectionsUI
                 // model unchanged.
                 foreach (Autodesk.AdvanceSteel.CADLink.Database.ObjectId item in objectIds)
                 {
-                    object obj = Autodesk.AdvanceSteel.CADAccess.DatabaseManager.Open(item);
-
-                    Autodesk.AdvanceSteel.ConstructionTypes.ExternalConElement baseExtCon = obj as Autodesk.AdvanceSteel.ConstructionTypes.ExternalConElement;
+                    ExternalConElement baseExtCon = DatabaseManager.Open(item) as ExternalConElement;
 
                     if (null != baseExtCon)
                     {
